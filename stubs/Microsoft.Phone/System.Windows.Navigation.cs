@@ -1,0 +1,21 @@
+// Stands in for the phone's Silverlight runtime: the arguments of a frame's navigation events.
+using System;
+
+namespace System.Windows.Navigation
+{
+    public class NavigationEventArgs : EventArgs
+    {
+    }
+
+    public class NavigationFailedEventArgs : EventArgs
+    {
+        public NavigationFailedEventArgs(Exception exception)
+        {
+            Exception = exception;
+        }
+
+        public Exception Exception { get; private set; }
+
+        public bool Handled { get; set; }
+    }
+}

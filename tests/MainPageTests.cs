@@ -1,0 +1,79 @@
+using System;
+using System.IO.IsolatedStorage;
+using System.Linq;
+using System.Windows.Controls;
+using WP7_WritingAndReadingFromIsolatedStorage.Models;
+using WP7_WritingAndReadingFromIsolatedStorage.Storage;
+using Xunit;
+
+namespace WP7_WritingAndReadingFromIsolatedStorage.Tests
+{
+    // One class, since all the tests share one isolated store and xunit runs a class's tests in turn.
+    public class MainPageTests
+    {
+        private readonly App app = new App();
+
+        // Each test starts from an empty store, and from the app opened at its page as the phone opens it.
+        public MainPageTests()
+        {
+            using (var store = IsolatedStorageFile.GetUserStoreForApplication())
+            {
+                store.DeleteFile("Veldevel.data");
+                store.DeleteFile("Veldevel.xdata");
+            }
+            app.RootFrame.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+        }
+
+        private void Tap(string buttonName)
+        {
+            ((Button)((MainPage)app.RootFrame.Content).FindName(buttonName)).Tap();
+        }
+
+        [Fact]
+        public void StartShowsMainPage()
+        {
+            Assert.IsType<MainPage>(app.RootFrame.Content);
+            Assert.Same(app.RootFrame, app.RootVisual);
+        }
+
+        [Fact]
+        public void WriteStoresPersonWithBothEntries()
+        {
+            Tap("WriteButton");
+
+            var person = new DataContractIsolatedStorageHelper().ReadFromFile<Person>();
+            Assert.Equal("Daldevik", person.FirstName);
+            Assert.Equal("Demo", person.LastName);
+            Assert.Equal(2, person.EmailAddresseses.Count);
+            Assert.All(person.EmailAddresseses, e => Assert.Equal(("Personal", "demo@mail.example"), (e.Type, e.Address)));
+        }
+
+        [Fact]
+        public void ReadThrowsBeforeWriteAndSucceedsAfter()
+        {
+            Assert.ThrowsAny<Exception>(() => Tap("ReadButton"));
+
+            Tap("WriteButton");
+            Tap("ReadButton");
+        }
+
+        [Fact]
+        public void WriteXmlStoresPersonWithoutAddresses()
+        {
+            Tap("WriteXmlButton");
+
+            var person = new XmlIsolatedStorageHelper().ReadFromFile<Person>();
+            Assert.Equal("Daldevik", person.FirstName);
+            Assert.Equal("Demo", person.LastName);
+            Assert.Equal(2, person.EmailAddresseses.Count);
+            Assert.All(person.EmailAddresseses, e => Assert.Equal(("Personal", null), (e.Type, e.Address)));
+        }
+
+        [Fact]
+        public void ReadXmlSucceedsAfterWriteXml()
+        {
+            Tap("WriteXmlButton");
+            Tap("ReadXmlButton");
+        }
+    }
+}
