@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Windows.Controls;
+using System.Xml.Linq;
 using WP7_WritingAndReadingFromIsolatedStorage.Models;
 using WP7_WritingAndReadingFromIsolatedStorage.Storage;
 using Xunit;
@@ -13,7 +15,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Tests
     {
         private readonly App app = new App();
 
-        // Each test starts from an empty store, and from the app opened at its page as the phone opens it.
+        // Each test starts from an empty store, and from the app opened at the page that its manifest
+        // names, as the phone opens it.
         public MainPageTests()
         {
             using (var store = IsolatedStorageFile.GetUserStoreForApplication())
@@ -21,7 +24,9 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Tests
                 store.DeleteFile("Veldevel.data");
                 store.DeleteFile("Veldevel.xdata");
             }
-            app.RootFrame.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+            var manifest = XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "WMAppManifest.xml"));
+            var page = (string)manifest.Descendants().Single(e => e.Name.LocalName == "DefaultTask").Attribute("NavigationPage");
+            app.RootFrame.Navigate(new Uri("/" + page, UriKind.Relative));
         }
 
         private void Tap(string buttonName)
