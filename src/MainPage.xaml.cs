@@ -54,9 +54,11 @@ namespace WP7_WritingAndReadingFromIsolatedStorage
         {
             var helper = new XmlIsolatedStorageHelper();
             var data = helper.ReadFromFileRaw();
+            MessageBox.Show(data);
 
             var dhelper = new DataContractIsolatedStorageHelper();
             var ddata = dhelper.ReadFromFileRaw();
+            MessageBox.Show(ddata);
         }
     }
 }

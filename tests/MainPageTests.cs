@@ -80,5 +80,30 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Tests
             Tap("WriteXmlButton");
             Tap("ReadXmlButton");
         }
+
+        [Fact]
+        public void ReadRawShowsXmlThenDataContractText()
+        {
+            Tap("WriteButton");
+            Tap("WriteXmlButton");
+            var shown = new StringWriter();
+            var standardOutput = Console.Out;
+            Console.SetOut(shown);
+            try
+            {
+                Tap("ReadRawButton");
+            }
+            finally
+            {
+                Console.SetOut(standardOutput);
+            }
+
+            var xmlText = new XmlIsolatedStorageHelper().ReadFromFileRaw();
+            var dataContractText = new DataContractIsolatedStorageHelper().ReadFromFileRaw();
+            Assert.Equal(xmlText + Environment.NewLine + dataContractText + Environment.NewLine, shown.ToString());
+            Assert.Contains("<Type>Personal</Type>", xmlText);
+            Assert.DoesNotContain("demo@mail.example", xmlText);
+            Assert.Contains("<Address>demo@mail.example</Address>", dataContractText);
+        }
     }
 }

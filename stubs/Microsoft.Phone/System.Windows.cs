@@ -1,4 +1,5 @@
-// Stands in for the phone's Silverlight runtime: the application, its elements and routed events.
+// Stands in for the phone's Silverlight runtime: the application, its elements, message boxes and
+// routed events.
 using System;
 using System.Collections.Generic;
 using System.Windows.Interop;
@@ -55,6 +56,15 @@ namespace System.Windows
         {
             object element;
             return Names.TryGetValue(name, out element) ? element : null;
+        }
+    }
+
+    public static class MessageBox
+    {
+        // Off the phone, the text that a message box shows is written to standard output.
+        public static void Show(string messageBoxText)
+        {
+            Console.WriteLine(messageBoxText);
         }
     }
 
