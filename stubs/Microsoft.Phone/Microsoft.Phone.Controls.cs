@@ -24,10 +24,10 @@ namespace Microsoft.Phone.Controls
             var resource = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith(name));
             if (resource == null)
             {
-                var args = new NavigationFailedEventArgs(new FileNotFoundException("No XAML of the app is named " + source));
+                var args = new NavigationFailedEventArgs();
                 NavigationFailed?.Invoke(this, args);
                 if (!args.Handled)
-                    throw args.Exception;
+                    throw new FileNotFoundException("No XAML of the app is named " + source);
                 return;
             }
 

@@ -16,9 +16,9 @@ namespace System.Windows.Controls
             {
                 Click?.Invoke(this, new RoutedEventArgs());
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                if (!Application.Current.HandleException(exception))
+                if (!Application.Current.HandleException())
                     throw;
             }
         }

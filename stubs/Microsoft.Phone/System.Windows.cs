@@ -27,10 +27,10 @@ namespace System.Windows
             XamlLoader.Load(this);
         }
 
-        // Hands an exception that a handler let out to UnhandledException; true when a handler handled it.
-        internal bool HandleException(Exception exception)
+        // Raised when a handler lets an exception out; true when an UnhandledException handler handled it.
+        internal bool HandleException()
         {
-            var args = new ApplicationUnhandledExceptionEventArgs(exception);
+            var args = new ApplicationUnhandledExceptionEventArgs();
             UnhandledException?.Invoke(this, args);
             return args.Handled;
         }
@@ -38,13 +38,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public ApplicationUnhandledExceptionEventArgs(Exception exception)
-        {
-            ExceptionObject = exception;
-        }
-
-        public Exception ExceptionObject { get; private set; }
-
         public bool Handled { get; set; }
     }
 
