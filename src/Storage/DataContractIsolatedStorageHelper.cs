@@ -22,8 +22,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
         {
             // FileMode.Create truncates an existing file, so each write replaces the previous copy
             // completely.
-            using (var isolatedStoreage = IsolatedStorageFile.GetUserStoreForApplication())
-            using (var stream = new IsolatedStorageFileStream("Veldevel.data", FileMode.Create, isolatedStoreage))
+            using (var isolatedStorage = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var stream = new IsolatedStorageFileStream("Veldevel.data", FileMode.Create, isolatedStorage))
             {
                 // The serializer is tied to T, so the reader must ask for the same type that was
                 // written.
@@ -41,8 +41,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
         /// <returns>Typed instance of the model specified</returns>
         public T ReadFromFile<T>()
         {
-            using (var isolatedStoreage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
-            using (var stream = new IsolatedStorageFileStream("Veldevel.data", System.IO.FileMode.OpenOrCreate, isolatedStoreage))
+            using (var isolatedStorage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
+            using (var stream = new IsolatedStorageFileStream("Veldevel.data", System.IO.FileMode.OpenOrCreate, isolatedStorage))
             {
                 var serializer = new DataContractSerializer(typeof(T));
 
@@ -52,8 +52,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
 
         public string ReadFromFileRaw()
         {
-            using (var isolatedStoreage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
-            using (var stream = new IsolatedStorageFileStream("Veldevel.data", System.IO.FileMode.OpenOrCreate, isolatedStoreage))
+            using (var isolatedStorage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
+            using (var stream = new IsolatedStorageFileStream("Veldevel.data", System.IO.FileMode.OpenOrCreate, isolatedStorage))
             {
                 // The file holds the XML text that WriteObject produced, so reading it as a string
                 // shows exactly what was stored.

@@ -21,8 +21,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
         {
             // FileMode.Create truncates an existing file, so each write replaces the previous copy
             // completely.
-            using (var isolatedStoreage = IsolatedStorageFile.GetUserStoreForApplication())
-            using (var stream = new IsolatedStorageFileStream("Veldevel.xdata", FileMode.Create, isolatedStoreage))
+            using (var isolatedStorage = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var stream = new IsolatedStorageFileStream("Veldevel.xdata", FileMode.Create, isolatedStorage))
             {
                 // XmlSerializer needs a public parameterless constructor and public read/write
                 // properties on T and on every type it contains.
@@ -40,8 +40,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
         /// <returns>Typed instance of the model specified</returns>
         public T ReadFromFile<T>()
         {
-            using (var isolatedStoreage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
-            using (var stream = new IsolatedStorageFileStream("Veldevel.xdata", System.IO.FileMode.OpenOrCreate, isolatedStoreage))
+            using (var isolatedStorage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
+            using (var stream = new IsolatedStorageFileStream("Veldevel.xdata", System.IO.FileMode.OpenOrCreate, isolatedStorage))
             {
                 var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
 
@@ -51,8 +51,8 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
 
         public string ReadFromFileRaw()
         {
-            using (var isolatedStoreage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
-            using (var stream = new IsolatedStorageFileStream("Veldevel.xdata", System.IO.FileMode.OpenOrCreate, isolatedStoreage))
+            using (var isolatedStorage = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
+            using (var stream = new IsolatedStorageFileStream("Veldevel.xdata", System.IO.FileMode.OpenOrCreate, isolatedStorage))
             {
                 // The text returned is exactly what Serialize wrote, so Address values are absent
                 // from it.
