@@ -58,9 +58,7 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
                 // The file holds the XML text that WriteObject produced, so reading it as a string
                 // shows exactly what was stored.
                 var sr = new StreamReader(stream);
-                var data = sr.ReadToEnd();
-
-                return data;
+                return sr.ReadToEnd();
             }
         }
     }

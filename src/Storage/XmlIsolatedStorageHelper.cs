@@ -57,9 +57,7 @@ namespace WP7_WritingAndReadingFromIsolatedStorage.Storage
                 // The text returned is exactly what Serialize wrote, so Address values are absent
                 // from it.
                 var sr = new StreamReader(stream);
-                var data = sr.ReadToEnd();
-
-                return data;
+                return sr.ReadToEnd();
             }
         }
     }
